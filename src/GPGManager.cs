@@ -55,7 +55,7 @@ public class GPGManager : MonoBehaviour
 
     public void ReportScore(int score)
     {
-        Social.ReportScore(score, "YOUR_LEADERBOARD_ID", success =>
+        Social.ReportScore(score, GPGSIds.Ranking, success =>
         {
         });
     }
@@ -69,7 +69,7 @@ public class GPGManager : MonoBehaviour
     {
         // Asks for up to 100 all-time public scores centred on the signed-in player.
         PlayGamesPlatform.Instance.LoadScores(
-            "YOUR_LEADERBOARD_ID",
+            GPGSIds.Ranking,
             LeaderboardStart.PlayerCentered,
             100,
             LeaderboardCollection.Public,
