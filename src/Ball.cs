@@ -79,7 +79,7 @@ public class Ball : MonoBehaviour
 	public void ResetBall (Vector3 position) 
 	{
         transform.position = position;
-        transform.rotation = new Quaternion(0, 0, 0, 0);
+        transform.rotation = Quaternion.identity;
         // Kinematic is toggled on and back off so the body's leftover velocity is cleared before
         // reuse.
         GetComponent<Rigidbody>().isKinematic = true;

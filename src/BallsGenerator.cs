@@ -50,6 +50,9 @@ public class BallsGenerator : MonoBehaviour
             if (poolPelotas[index] == null)
                 poolPelotas[index] = new List<Ball>();
 
+            // Balls that removed themselves (demo mode, after 20 seconds) leave the pool.
+            poolPelotas[index].RemoveAll(item => item == null);
+
             Ball ball = null;
             
             foreach (var item in poolPelotas[index])
@@ -66,7 +69,7 @@ public class BallsGenerator : MonoBehaviour
 
             if (ball == null)
             {
-                ball = (Ball)Instantiate(BallsPrefabs[index], position, new Quaternion(0, 0, 0, 0));
+                ball = (Ball)Instantiate(BallsPrefabs[index], position, Quaternion.identity);
                 // Each pooled ball gets its own shadow, which is reused along with it.
                 ball.shadow = (GameObject)Instantiate(ShadowPrefab, position, ShadowPrefab.transform.rotation);
                 poolPelotas[index].Add(ball);

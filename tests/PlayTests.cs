@@ -30,11 +30,12 @@ public class PlayTests : GameTest
     }
 
     [Fact]
-    public void DemoMode_PicksAnyPrefab()
+    public void DemoMode_PicksAnyPrefab_AndKeepsSpawningAfterItsBallsRemoveThemselves()
     {
         Boot();
-        Wait(30);
+        Wait(60);
         Assert.True(Find<BallsGenerator>().poolPelotas.Count(pool => pool != null) > 2);
+        Assert.InRange(Object.FindObjectsOfType<Ball>().Length, 7, 9);
     }
 
     [Fact]

@@ -110,7 +110,19 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
+        bool on = true;
+
+        // As in Unity, a destroyed component can no longer be read.
+        public bool enabled
+        {
+            get => destroyed ? throw new MissingReferenceException(name) : on;
+            set => on = value;
+        }
+    }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string name) : base("The object " + name + " has been destroyed.") { }
     }
 
     public class MonoBehaviour : Behaviour
