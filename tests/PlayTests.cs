@@ -70,7 +70,7 @@ public class PlayTests : GameTest
         GameManager manager = StartGame();
         for (int touches = 1; touches <= 5; touches++)
         {
-            Ball ball = (Ball)Object.Instantiate(manager.ballsGenerator.BallsPrefabs[touches - 1], new Vector3(0, 1, 0), default);
+            Ball ball = (Ball)Object.Instantiate(manager.ballsGenerator.BallsPrefabs[touches - 1], new Vector3(0, 1, 0), Quaternion.identity);
             ball.shadow = new GameObject("Shadow");
             int goals = manager.goals;
             for (int i = 1; i < touches; i++) ball.Touch();
