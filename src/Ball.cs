@@ -150,7 +150,6 @@ public class Ball : MonoBehaviour
         if (!destroying)
         {
             destroying = true;
-            Vector3 currentPosition = transform.position;
             Debug.Log("VisitorGoal.transform.position.z - transform.position.z: " + (VisitorGoal.transform.position.z - transform.position.z));
 
             // Force is applied every frame until the ball is within 10 units of the visitor goal
