@@ -93,11 +93,11 @@ public class OptionsMenu : MonoBehaviour {
 		}
 	}
 
-	private void SetLanguage(SmartCultureInfo supportedLanguages){
+	private void SetLanguage(SmartCultureInfo culture){
 
-		Translator.getLanguageManager().ChangeLanguage(supportedLanguages);
+		Translator.getLanguageManager().ChangeLanguage(culture);
 		// Saved so Translator restores this language on the next start.
-		language = supportedLanguages.languageCode;
+		language = culture.languageCode;
 
 		checkLanguageImage();
 	}
