@@ -18,6 +18,9 @@ namespace SmartLocalization
     public class LanguageManager : MonoBehaviour
     {
         static readonly string folder = Path.Combine(AppContext.BaseDirectory, "Resources", "Localization");
+        // The language files that ship with the game, read once.
+        static readonly List<SmartCultureInfo> supported = Directory.GetFiles(folder, "*.txt").Select(Path.GetFileNameWithoutExtension).OrderBy(code => code)
+            .Select(code => new SmartCultureInfo { languageCode = code, englishName = CultureInfo.GetCultureInfo(code).EnglishName }).ToList();
         static LanguageManager instance;
         Dictionary<string, string> texts = new Dictionary<string, string>();
 
@@ -44,9 +47,7 @@ namespace SmartLocalization
 
         public int NumberOfSupportedLanguages => GetSupportedLanguages().Count;
 
-        public List<SmartCultureInfo> GetSupportedLanguages() =>
-            Directory.GetFiles(folder, "*.txt").Select(Path.GetFileNameWithoutExtension).OrderBy(code => code)
-                .Select(code => new SmartCultureInfo { languageCode = code, englishName = CultureInfo.GetCultureInfo(code).EnglishName }).ToList();
+        public List<SmartCultureInfo> GetSupportedLanguages() => supported.ToList();
 
         public bool IsCultureSupported(string languageCode) => GetCultureInfo(languageCode) != null;
 
